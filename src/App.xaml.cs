@@ -51,7 +51,7 @@ namespace _277374_RiaServicesExample
                 string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
                 // Double quotes and line breaks are replaced so the message fits inside the quoted
                 // script string below.
-                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n");
+                errorMsg = errorMsg.Replace('"', '\'').Replace(Environment.NewLine, @"\n");
 
                 // Raises the error in the hosting page's script so the browser shows it.
                 System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application " + errorMsg + "\");");
