@@ -30,7 +30,8 @@ public class NorthwindContextTests : WebProject
         Assert.Equal("23.25", Scalar("SELECT UnitPrice FROM Products WHERE ProductID = 6 AND ProductName = 'Tofu'"));
         var reloaded = Context();
         reloaded.Load(reloaded.GetProductsQuery());
-        Assert.Equal((null, null, false), (reloaded.Products.Single(p => p.ProductID == 6).SupplierID, reloaded.Products.Single(p => p.ProductID == 6).UnitsInStock, reloaded.Products.Single(p => p.ProductID == 6).Discontinued));
+        var reloadedTofu = reloaded.Products.Single(p => p.ProductID == 6);
+        Assert.Equal((null, null, false), (reloadedTofu.SupplierID, reloadedTofu.UnitsInStock, reloadedTofu.Discontinued));
     }
 
     [Fact]

@@ -92,7 +92,10 @@ namespace System.Windows
                 else if (type.GetEvent(name) is { } handler)
                     handler.AddEventHandler(target, Delegate.CreateDelegate(handler.EventHandlerType, component, attribute.Value));
                 else
-                    type.GetProperty(name).SetValue(target, Value(attribute.Value, type.GetProperty(name).PropertyType, names));
+                {
+                    var property = type.GetProperty(name);
+                    property.SetValue(target, Value(attribute.Value, property.PropertyType, names));
+                }
             }
             foreach (var child in xaml.Elements())
             {
