@@ -49,9 +49,9 @@ namespace _277374_RiaServicesExample
             try
             {
                 string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
-                // Double quotes and line breaks are replaced so the message fits inside the quoted
-                // script string below.
-                errorMsg = errorMsg.Replace('"', '\'').Replace(Environment.NewLine, @"\n");
+                // Backslashes are escaped, double quotes and line breaks replaced, so the message fits
+                // inside the quoted script string below.
+                errorMsg = errorMsg.Replace(@"\", @"\\").Replace('"', '\'').Replace("\r\n", @"\n").Replace("\n", @"\n").Replace("\r", @"\n");
 
                 // Raises the error in the hosting page's script so the browser shows it.
                 System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application " + errorMsg + "\");");
