@@ -78,7 +78,7 @@ public class PageTests : WebProject
         Application.Current.UnhandledException += (sender, e) => error = e.ExceptionObject;
 
         Assert.True(page.Execute("edit 2 City Berlin"));
-        var script = "throw new Error(\"Unhandled Error in Silverlight Application " + (error.Message + error.StackTrace).Replace('"', '\'').Replace(Environment.NewLine, @"\n") + "\");";
+        var script = "throw new Error(\"Unhandled Error in Silverlight Application " + (error.Message + error.StackTrace).Replace(@"\", @"\\").Replace('"', '\'').Replace("\r\n", @"\n").Replace("\n", @"\n").Replace("\r", @"\n") + "\");";
         Assert.Contains("[page script] " + script + Environment.NewLine, Output.ToString());
         Start();
         Assert.Equal("México D.F.", Scalar(Anatr));
